@@ -11,7 +11,7 @@ namespace LanleLio
 {
 	public static partial class SvgImages
 	{
-		private static readonly Dictionary<string, Image> imageCash = new Dictionary<string, Image>();
+		private static readonly Dictionary<string, Image> imageCache = new Dictionary<string, Image>();
 		private static string imagePath = "LanleLio.Svg.";
 		private static int imageHeight = 24;
 
@@ -25,17 +25,17 @@ namespace LanleLio
 			{
 				imageHeight = value;
 				// Bilder löschen, falls neues Bild erstellt werden muss
-				foreach (Image img in imageCash.Values)
+				foreach (Image img in imageCache.Values)
 				{
 					img.Dispose();
 				}
-				imageCash.Clear();
+				imageCache.Clear();
 			}
 		}
 
 		private static Image GetImage(string name, int height)
 		{
-			if (imageCash.TryGetValue(name + height.ToString(), out var img))
+			if (imageCache.TryGetValue(name + height.ToString(), out var img))
 			{
 				return img;
 			}
@@ -76,7 +76,7 @@ namespace LanleLio
 					else
 						bitmap = svg.Draw(height, height);
 
-					imageCash.Add(name + height.ToString(), bitmap);
+					imageCache.Add(name + height.ToString(), bitmap);
 					return bitmap;
 				}
 			}
